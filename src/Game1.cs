@@ -11,7 +11,7 @@ namespace XNACS1Lib_Start
         /// Only the center ball is kept in a field, so UpdateWorld can move it; the other two
         /// circles are never touched after creation.
         /// </summary>
-        XNACS1Circle c1;
+        XNACS1Circle centerBall;
         protected override void InitializeWorld()
         {
             /// <summary>
@@ -40,7 +40,7 @@ namespace XNACS1Lib_Start
             XNACS1Circle ball = new XNACS1Circle(center, 1);  // Second parameter is the ball radius
 
             // also have a reference to the ball object
-            c1 = ball;
+            centerBall = ball;
 
             // Create another one at the point (0, 0)
             center = new Vector2(0, 0);
@@ -71,7 +71,7 @@ namespace XNACS1Lib_Start
             if (GamePad.ButtonBackClicked()) Exit();
 
             // Move the ball on x coordinate only based on the controller's right stick
-            c1.CenterX += GamePad.ThumbSticks.Right.X;
+            centerBall.CenterX += GamePad.ThumbSticks.Right.X;
 
             // Printed every update so the corner values appear even after the window changes.
             EchoToTopStatus("Top Status: " + World.WorldMax);
